@@ -864,6 +864,7 @@ public class GirlGameConfigs : MonoBehaviour
             }
             if (ratingCoins != 0)
             {
+                StoreManager.AddCoins(ratingCoins);
                 jarToast("Coins " + ratingCoins + " added..!");
             }
         }
