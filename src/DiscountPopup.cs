@@ -1,22 +1,3 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class DiscountPopup : MonoBehaviour
+public class DiscountPopup : Popup<DiscountPopup>
 {
-    public static DiscountPopup Instance;
-    public Text title;
-    public Text message;
-
-    private void Awake()
-    {
-        Instance = this;
-        gameObject.SetActive(false);
-    }
-
-    public void Open(string titlee, string messagee)
-    {
-        title.text = titlee;
-        message.text = messagee;
-        gameObject.SetActive(true);
-    }
 }
