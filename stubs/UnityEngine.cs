@@ -24,7 +24,7 @@ namespace UnityEngine
         internal static bool loading;
         static List<MonoBehaviour> toStart = new List<MonoBehaviour>();
         static List<(double at, MonoBehaviour target, string method)> invokes = new List<(double, MonoBehaviour, string)>();
-        static List<(MonoBehaviour owner, IEnumerator routine)> routines = new List<(MonoBehaviour, IEnumerator)>();
+        static List<IEnumerator> routines = new List<IEnumerator>();
         static List<Action> later = new List<Action>();
 
         public static void Frame()
@@ -61,11 +61,10 @@ namespace UnityEngine
 
         internal static void Cancel(MonoBehaviour target, string method) => invokes.RemoveAll(i => i.target == target && i.method == method);
 
-        internal static void Start(MonoBehaviour owner, IEnumerator routine)
+        internal static void Start(IEnumerator routine)
         {
-            var r = (owner, routine);
-            routines.Add(r);
-            Step(r);
+            routines.Add(routine);
+            Step(routine);
         }
 
         internal static void Activate(Behaviour b, bool on)
@@ -81,13 +80,13 @@ namespace UnityEngine
             else Send(m, "OnDisable");
         }
 
-        static void Step((MonoBehaviour owner, IEnumerator routine) r)
+        static void Step(IEnumerator routine)
         {
             Guard(() =>
             {
-                (r.routine.Current as WWW)?.Finish();
-                if (!r.routine.MoveNext()) routines.Remove(r);
-            }, () => routines.Remove(r));
+                (routine.Current as WWW)?.Finish();
+                if (!routine.MoveNext()) routines.Remove(routine);
+            }, () => routines.Remove(routine));
         }
 
         static void Send(object target, string method) =>
@@ -206,7 +205,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            UnityPlayer.Start(this, routine);
+            UnityPlayer.Start(routine);
             return new Coroutine();
         }
 
