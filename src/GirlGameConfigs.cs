@@ -722,6 +722,8 @@ public class GirlGameConfigs : MonoBehaviour
             }
 
         }       // THIS IS FOR ADS END //
+        if (inLoop)
+            return;
 
         if (!isLevelBased)
         {
@@ -1385,7 +1387,7 @@ public class GirlGameConfigs : MonoBehaviour
     {
         byte[] bArray = texture.EncodeToPNG();
         string encodedString = Convert.ToBase64String(bArray);
-        StartShareIntent(caption, message, subject, encodedString, packageNamePattern, JPG);
+        StartShareIntent(caption, message, subject, encodedString, packageNamePattern, PNG);
     }
 
     private IEnumerator PostScreenshot()
@@ -1843,8 +1845,8 @@ public class GirlGameConfigs : MonoBehaviour
         }
 
         jc.CallStatic("CancleAllLocalNotifs");
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 86400 * 1000); //one day
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 86400 * 2 * 1000); //two day
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 86400 * 3 * 1000); //three day
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 86400 * 1000); //one day
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 86400 * 2 * 1000); //two day
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 86400 * 3 * 1000); //three day
     }
 }
