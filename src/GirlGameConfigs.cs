@@ -276,12 +276,12 @@ public class GirlGameConfigs : MonoBehaviour
 
             if (jsonResult != null)
             {
-                object getsss = null;
-                jsonResult.TryGetValue("FinalObj", out getsss);
-                Debug.Log("got menu AddInUnity=" + getsss.ToString());
+                object value = null;
+                jsonResult.TryGetValue("FinalObj", out value);
+                Debug.Log("got menu AddInUnity=" + value.ToString());
 
                 Dictionary<string, string> dataa =
-            PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(getsss.ToString(),
+            PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(value.ToString(),
             PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
 
                 setValuesFromCloud(dataa);
@@ -341,12 +341,12 @@ public class GirlGameConfigs : MonoBehaviour
         if (dataa["mimg"] != "false")
         {
             Debug.Log("dataa [mimg]=" + dataa["mimg"]);
-            string[] mockDataArray = dataa["mimg"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
-            if (mockDataArray.Length > 2)
+            string[] adDetails = dataa["mimg"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
+            if (adDetails.Length > 2)
             {
-                GirlGameConfigs.menuAdClickLink = mockDataArray[2];
-                Debug.Log("Cloud ImgDetails=" + mockDataArray[0] + "," + mockDataArray[1]);
-                loadImageForMenuAd(mockDataArray[1], mockDataArray[0]);
+                GirlGameConfigs.menuAdClickLink = adDetails[2];
+                Debug.Log("Cloud ImgDetails=" + adDetails[0] + "," + adDetails[1]);
+                loadImageForMenuAd(adDetails[1], adDetails[0]);
 
             }
             else
@@ -517,12 +517,12 @@ public class GirlGameConfigs : MonoBehaviour
         //popupad
         if (FinalData.ContainsKey("popupad"))
         {
-            string[] mockDataArray = FinalData["popupad"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
-            if (mockDataArray.Length > 2)
+            string[] adDetails = FinalData["popupad"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
+            if (adDetails.Length > 2)
             {
-                GirlGameConfigs.popupAdClickLink = mockDataArray[2];
-                Debug.Log("Cloud popup ImgDetails=" + mockDataArray[0] + "," + mockDataArray[1]);
-                StartCoroutine(LoadImageForPopup(mockDataArray[1]));
+                GirlGameConfigs.popupAdClickLink = adDetails[2];
+                Debug.Log("Cloud popup ImgDetails=" + adDetails[0] + "," + adDetails[1]);
+                StartCoroutine(LoadImageForPopup(adDetails[1]));
             }
         }
 
@@ -1048,9 +1048,9 @@ public class GirlGameConfigs : MonoBehaviour
 
             if (jsonResult != null)
             {
-                object getsss = null;
-                jsonResult.TryGetValue("done", out getsss);
-                Debug.Log("Seendone=" + getsss);
+                object value = null;
+                jsonResult.TryGetValue("done", out value);
+                Debug.Log("Seendone=" + value);
                 jarToast("Thank You For Feedback..!");
 
             }
@@ -1204,9 +1204,9 @@ public class GirlGameConfigs : MonoBehaviour
 
             if (jsonResult != null)
             {
-                object getsss = null;
-                jsonResult.TryGetValue("done", out getsss);
-                Debug.Log("Seendone=" + getsss);
+                object value = null;
+                jsonResult.TryGetValue("done", out value);
+                Debug.Log("Seendone=" + value);
             }
             else
             {
@@ -1237,9 +1237,9 @@ public class GirlGameConfigs : MonoBehaviour
 
             if (jsonResult != null)
             {
-                object getsss = null;
-                jsonResult.TryGetValue("done", out getsss);
-                Debug.Log("setCounter=" + getsss);
+                object value = null;
+                jsonResult.TryGetValue("done", out value);
+                Debug.Log("setCounter=" + value);
             }
             else
             {
@@ -1690,24 +1690,24 @@ public class GirlGameConfigs : MonoBehaviour
 
             if (jsonResult != null)
             {
-                object getsss = null;
-                jsonResult.TryGetValue("FinalObj", out getsss);
-                Debug.Log("got menu AddInUnity=" + getsss.ToString());
+                object value = null;
+                jsonResult.TryGetValue("FinalObj", out value);
+                Debug.Log("got menu AddInUnity=" + value.ToString());
 
                 Dictionary<string, string> dataa =
-            PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(getsss.ToString(),
+            PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(value.ToString(),
             PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
 
                 if (dataa["internalad"] != "false")
                 {
                     Debug.Log("dataa [internalad]=" + dataa["internalad"]);
-                    string[] mockDataArray = dataa["internalad"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
+                    string[] adDetails = dataa["internalad"].Split(Seps, StringSplitOptions.RemoveEmptyEntries);
 
-                    if (mockDataArray.Length > 2)
+                    if (adDetails.Length > 2)
                     {
-                        GirlGameConfigs.menuAdClickLink = mockDataArray[2];
-                        Debug.Log("Cloud internalad ImgDetails=" + mockDataArray[0] + "," + mockDataArray[1]);
-                        loadImageForMenuAd(mockDataArray[1], mockDataArray[0]);
+                        GirlGameConfigs.menuAdClickLink = adDetails[2];
+                        Debug.Log("Cloud internalad ImgDetails=" + adDetails[0] + "," + adDetails[1]);
+                        loadImageForMenuAd(adDetails[1], adDetails[0]);
                     }
                 }
                 if (dataa.ContainsKey("adCounter")&&dataa["adCounter"] != "0" && dataa["adCounter"] != null)
