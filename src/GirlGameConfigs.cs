@@ -562,16 +562,16 @@ public class GirlGameConfigs : MonoBehaviour
         if (dataa.ContainsKey("extrakeys") && dataa["extrakeys"] != string.Empty && dataa["extrakeys"] != null)
         {
             string finals = dataa["extrakeys"];
-            Dictionary<string, string> ExytraKeys =
+            Dictionary<string, string> extraKeys =
                     PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(finals, PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
-            if (ExytraKeys != null)
+            if (extraKeys != null)
             {
                 Debug.Log("got extra keys..");
                 #region 4popuptext
-                if (ExytraKeys.ContainsKey("4popuptext")
-                    && ExytraKeys["4popuptext"] != null)
+                if (extraKeys.ContainsKey("4popuptext")
+                    && extraKeys["4popuptext"] != null)
                 {
-                    NewUI.popups4Heading = ExytraKeys["4popuptext"];
+                    NewUI.popups4Heading = extraKeys["4popuptext"];
                     if (NewUI.Instance)
                     {
                         NewUI.Instance.SetTitle();
@@ -585,15 +585,15 @@ public class GirlGameConfigs : MonoBehaviour
         queryInventory();
         if (isTester)
         {
-            UpdateUserTitleDisplayNameRequest reqqq = new UpdateUserTitleDisplayNameRequest();
-            reqqq.DisplayName = Regex.Replace(SystemInfo.deviceModel + SystemInfo.deviceName, "[^0-9a-zA-Z]+", string.Empty);
-            PlayFabClientAPI.UpdateUserTitleDisplayName(reqqq, result =>
+            UpdateUserTitleDisplayNameRequest request = new UpdateUserTitleDisplayNameRequest();
+            request.DisplayName = Regex.Replace(SystemInfo.deviceModel + SystemInfo.deviceName, "[^0-9a-zA-Z]+", string.Empty);
+            PlayFabClientAPI.UpdateUserTitleDisplayName(request, result =>
             {
-                Debug.Log("done display name=" + reqqq.DisplayName);
+                Debug.Log("done display name=" + request.DisplayName);
             },
-            Errorr =>
+            error =>
             {
-                Debug.LogError("Displayname not set=" + reqqq.DisplayName);
+                Debug.LogError("Displayname not set=" + request.DisplayName);
             }, null);
         }
     }
