@@ -561,9 +561,8 @@ public class GirlGameConfigs : MonoBehaviour
 
         if (dataa.ContainsKey("extrakeys") && dataa["extrakeys"] != string.Empty && dataa["extrakeys"] != null)
         {
-            string finals = dataa["extrakeys"];
             Dictionary<string, string> extraKeys =
-                    PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(finals, PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
+                    PlayFab.SimpleJson.DeserializeObject<Dictionary<string, string>>(dataa["extrakeys"], PlayFab.Internal.PlayFabUtil.ApiSerializerStrategy);
             if (extraKeys != null)
             {
                 Debug.Log("got extra keys..");
@@ -1506,7 +1505,6 @@ public class GirlGameConfigs : MonoBehaviour
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
         anyvideoReward();
         trackVideoAdsAppsFlyer("Google" , currentRewardDetrails);
     }

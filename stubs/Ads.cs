@@ -24,8 +24,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type;
-        public double Amount;
     }
 
     public class AdFailedToLoadEventArgs : EventArgs
@@ -84,7 +82,7 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("[AdMob] rewarded video " + adUnitId + " shown and watched to the end");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdStarted?.Invoke(this, EventArgs.Empty);
-            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
